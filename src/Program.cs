@@ -2,7 +2,7 @@ using Microsoft.AspNetCore.HttpOverrides;
 
 namespace Web;
 
-class Program
+public class Program
 {
     static void Main(string[] args)
     {
