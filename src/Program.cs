@@ -26,7 +26,7 @@ public class Program
             var code = ctx.Request.Headers.Authorization;
             // The whole Authorization header must equal the configured Auth value, with no scheme
             // parsing; anything else gets 401.
-            if (!code.Equals(config.GetValue<string>("Auth")))
+            if (code.Count == 0 || !code.Equals(config.GetValue<string>("Auth")))
                 return Results.Unauthorized();
 
             // Generazione di un bollettino d'esempio
@@ -38,7 +38,7 @@ public class Program
         app.MapPost("/", (HttpContext ctx, IConfiguration config, BollettiniPA.BollettinoPAData data) =>
         {
             var code = ctx.Request.Headers.Authorization;
-            if (!code.Equals(config.GetValue<string>("Auth")))
+            if (code.Count == 0 || !code.Equals(config.GetValue<string>("Auth")))
                 return Results.Unauthorized();
 
             var bytes = BollettiniPA.BollettinoPA.Create(data);

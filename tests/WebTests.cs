@@ -16,7 +16,7 @@ public class WebTests
     [Fact]
     public async Task GetGivesTheExampleOnlyWithTheKey()
     {
-        Assert.Equal(401, (int)(await client.GetAsync("/")).StatusCode);
+        Assert.Equal(401, (int)(await new WebApplicationFactory<Web.Program>().CreateClient().GetAsync("/")).StatusCode);
         client.DefaultRequestHeaders.Add("Authorization", "KEY");
         Assert.Contains(BollettiniPA.BollettinoPAData.GetExample().CodiceAvviso, Text(await client.GetByteArrayAsync("/")));
     }
